@@ -453,9 +453,9 @@ namespace GeneXus.Programs {
                      AV11ExcelDocument.get_Cells(AV8CellRow, AV13FirstColumn+11, 1, 1).Bold = 1;
                      AV11ExcelDocument.get_Cells(AV8CellRow, AV13FirstColumn+11, 1, 1).Number = (double)(AV46RepMntIVAOtra);
                      AV11ExcelDocument.get_Cells(AV8CellRow, AV13FirstColumn+12, 1, 1).Bold = 1;
-                     AV11ExcelDocument.get_Cells(AV8CellRow, AV13FirstColumn+12, 1, 1).Number = (double)(AV45RepIVATasaBas);
+                     AV11ExcelDocument.get_Cells(AV8CellRow, AV13FirstColumn+12, 1, 1).Number = (double)(AV44RepIVATasaMin);
                      AV11ExcelDocument.get_Cells(AV8CellRow, AV13FirstColumn+13, 1, 1).Bold = 1;
-                     AV11ExcelDocument.get_Cells(AV8CellRow, AV13FirstColumn+13, 1, 1).Number = (double)(AV44RepIVATasaMin);
+                     AV11ExcelDocument.get_Cells(AV8CellRow, AV13FirstColumn+13, 1, 1).Number = (double)(AV45RepIVATasaBas);
                      AV11ExcelDocument.get_Cells(AV8CellRow, AV13FirstColumn+14, 1, 1).Bold = 1;
                      AV11ExcelDocument.get_Cells(AV8CellRow, AV13FirstColumn+14, 1, 1).Number = (double)(AV43RepTotMntTotal);
                      AV11ExcelDocument.get_Cells(AV8CellRow, AV13FirstColumn+15, 1, 1).Bold = 1;
@@ -834,8 +834,7 @@ namespace GeneXus.Programs {
                 ((decimal[]) buf[18])[0] = rslt.getDecimal(19);
                 ((decimal[]) buf[19])[0] = rslt.getDecimal(20);
                 ((decimal[]) buf[20])[0] = rslt.getDecimal(21);
-                ((decimal[]) buf[21])[0] = rslt.getDecimal(22);
-                ((short[]) buf[22])[0] = rslt.getShort(23);
+                ((short[]) buf[21])[0] = rslt.getShort(22);
                 return;
        }
     }

@@ -1,0 +1,106 @@
+-- The program's database (SQLite, standing in for SQL Server): sqlite3 efactura.db < db/schema.sql
+-- The program attaches this file under the schema name EGEmpresaMon, so the tables that its SQL
+-- names as EGEmpresaMon.Table are the same as the unqualified ones.
+-- Dates are stored as 'yyyy-MM-dd', date-times as 'yyyy-MM-dd HH:mm:ss'.
+
+-- Settings, read by prcgetparm (a missing row reads as '').
+CREATE TABLE Parametros (
+   ParametroId    VARCHAR(40)  NOT NULL PRIMARY KEY,
+   ParametroValor VARCHAR(400) NOT NULL
+);
+-- 'S': the company filter applies even to company 0.
+INSERT INTO Parametros VALUES ('EJEC_PROC_INDEPENDIENTES', 'N');
+-- 'S': daily summaries are sent without the installations' sync check.
+INSERT INTO Parametros VALUES ('GENERARREPORTESINADV', 'N');
+-- File that prcdebugfile appends to; empty: none.
+INSERT INTO Parametros VALUES ('DEBUGFILE', '');
+
+CREATE TABLE Empresa (
+   EmpresaId BIGINT NOT NULL PRIMARY KEY
+);
+
+-- Daily summaries generated for a company, date and sequence.
+CREATE TABLE ResumenPendiente (
+   EmpresaId                 BIGINT   NOT NULL,
+   ResumenPendienteFecha     DATE     NOT NULL,
+   ResumenPendienteSecuencia SMALLINT NOT NULL,
+   PRIMARY KEY (EmpresaId, ResumenPendienteFecha, ResumenPendienteSecuencia)
+);
+
+-- Header (caratula) of a daily summary report.
+CREATE TABLE RepRESUMENCAB (
+   EmpresaId               BIGINT   NOT NULL,
+   RepRUCEmisor            BIGINT   NOT NULL,
+   RepFechaResumen         DATE     NOT NULL,
+   RepSecEnvio             SMALLINT NOT NULL,
+   RepIdEmisor             BIGINT   NOT NULL DEFAULT 0,
+   RepCantidadComprobantes BIGINT   NOT NULL DEFAULT 0,
+   RepFechaFirma           DATETIME,
+   PRIMARY KEY (EmpresaId, RepRUCEmisor, RepFechaResumen, RepSecEnvio)
+);
+
+-- One line per receipt type of a daily summary report.
+CREATE TABLE RepRESUMENDET (
+   EmpresaId            BIGINT        NOT NULL,
+   RepRUCEmisor         BIGINT        NOT NULL,
+   RepFechaResumen      DATE          NOT NULL,
+   RepSecEnvio          SMALLINT      NOT NULL,
+   RepTpoCmp            SMALLINT      NOT NULL,
+   RepCantDocsUtil      BIGINT        NOT NULL DEFAULT 0,
+   RepFecha             DATE,
+   RepCodSuc            SMALLINT      NOT NULL DEFAULT 0,
+   RepTotMntNoGrv       NUMERIC(17,2) NOT NULL DEFAULT 0,
+   RepTotMntExpyAsim    NUMERIC(17,2) NOT NULL DEFAULT 0,
+   RepTotMntImpPerc     NUMERIC(17,2) NOT NULL DEFAULT 0,
+   RepTotMntIVAenSusp   NUMERIC(17,2) NOT NULL DEFAULT 0,
+   RepTotMntIVATasaMin  NUMERIC(17,2) NOT NULL DEFAULT 0,
+   RepTotMntIVATasaBas  NUMERIC(17,2) NOT NULL DEFAULT 0,
+   RepTotMntIVAOtra     NUMERIC(17,2) NOT NULL DEFAULT 0,
+   RepMntIVATasaMin     NUMERIC(17,2) NOT NULL DEFAULT 0,
+   RepMntIVATasaBas     NUMERIC(17,2) NOT NULL DEFAULT 0,
+   RepMntIVAOtra        NUMERIC(17,2) NOT NULL DEFAULT 0,
+   RepIVATasaMin        NUMERIC(6,3)  NOT NULL DEFAULT 0,
+   RepIVATasaBas        NUMERIC(6,3)  NOT NULL DEFAULT 0,
+   RepTotMntTotal       NUMERIC(17,2) NOT NULL DEFAULT 0,
+   RepTotMntRetenido    NUMERIC(17,2) NOT NULL DEFAULT 0,
+   RepIndPagCta3ros     SMALLINT      NOT NULL DEFAULT 0,
+   PRIMARY KEY (EmpresaId, RepRUCEmisor, RepFechaResumen, RepSecEnvio, RepTpoCmp)
+);
+
+-- Invoice header (CFE): issued ones and those received from other issuers (external).
+CREATE TABLE FECab (
+   EmpresaId                    BIGINT        NOT NULL,
+   FEFechaAlta                  DATETIME      NOT NULL,
+   FECabId                      BIGINT        NOT NULL,
+   FEIDDocTipoCFE               SMALLINT,
+   FEIDDocSerie                 VARCHAR(3),
+   FEIDDocNro                   INTEGER,
+   FEIDDocFchEmis               DATE,
+   FEEMIRUCEmisor               BIGINT,
+   FEEMIRznSoc                  VARCHAR(200),
+   FETOTTpoMoneda               VARCHAR(3),
+   FETOTTpoCambio               NUMERIC(10,3),
+   FETOTMntNoGrv                NUMERIC(17,2),
+   FETOTMntExpoyAsim            NUMERIC(17,2),
+   FETOTMntImpuestoPerc         NUMERIC(17,2),
+   FETOTMntIVaenSusp            NUMERIC(17,2),
+   FETOTMntNetoIvaTasaMin       NUMERIC(17,2),
+   FETOTMntNetoIVATasaBasica    NUMERIC(17,2),
+   FETOTMntNetoIVAOtra          NUMERIC(17,2),
+   FETOTMntIVATasaMin           NUMERIC(17,2),
+   FETOTMntIVATasaBasica        NUMERIC(17,2),
+   FETOTMntIVAOtra              NUMERIC(17,2),
+   FETOTMntTotal                NUMERIC(17,2),
+   FETOTMntTotRetenido          NUMERIC(17,2),
+   FETOTMntTotCredFisc          NUMERIC(17,2),
+   FETOTMontoNF                 NUMERIC(17,2),
+   FETOTMntPagar                NUMERIC(17,2),
+   FEEstadoEntreEmpresas        VARCHAR(30),
+   FEFacturaEsExterna           SMALLINT,
+   PRIMARY KEY (EmpresaId, FEFechaAlta, FECabId)
+);
+
+CREATE TABLE TipoCFE (
+   TipoCFE       SMALLINT    NOT NULL PRIMARY KEY,
+   TipoCFENombre VARCHAR(20) NOT NULL
+);
