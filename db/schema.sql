@@ -14,9 +14,14 @@ INSERT INTO Parametros VALUES ('EJEC_PROC_INDEPENDIENTES', 'N');
 INSERT INTO Parametros VALUES ('GENERARREPORTESINADV', 'N');
 -- File that prcdebugfile appends to; empty: none.
 INSERT INTO Parametros VALUES ('DEBUGFILE', '');
+-- The tax authority's web services: reception of daily reports, and queries. These point at the
+-- stand-in (stubs/dgi) on this machine.
+INSERT INTO Parametros VALUES ('DGI_WS_RECEPCION_URL', 'http://127.0.0.1:8085/recepcion');
+INSERT INTO Parametros VALUES ('DGI_WS_CONSULTAS_URL', 'http://127.0.0.1:8085/consultas');
 
 CREATE TABLE Empresa (
-   EmpresaId BIGINT NOT NULL PRIMARY KEY
+   EmpresaId  BIGINT NOT NULL PRIMARY KEY,
+   EmpresaRUC BIGINT NOT NULL DEFAULT 0
 );
 
 -- Daily summaries generated for a company, date and sequence.
@@ -25,6 +30,30 @@ CREATE TABLE ResumenPendiente (
    ResumenPendienteFecha     DATE     NOT NULL,
    ResumenPendienteSecuencia SMALLINT NOT NULL,
    PRIMARY KEY (EmpresaId, ResumenPendienteFecha, ResumenPendienteSecuencia)
+);
+
+-- Each daily summary report to send to the tax authority (XML), with its state there: PE pending,
+-- FC query failed, AR accepted, BR rejected, DR accepted and checked, FR accepted with errors.
+CREATE TABLE ResumenPendienteHistorico (
+   EmpresaId                      BIGINT   NOT NULL,
+   ResumenPendienteFecha          DATE     NOT NULL,
+   ResumenHisoricoSecuencia       SMALLINT NOT NULL,
+   ResumenHistoricoXML            TEXT     NOT NULL DEFAULT '',
+   ResumenHistoricoEstado         CHAR(2),
+   ResumenHistoricoEnviadoDgi     SMALLINT NOT NULL DEFAULT 0,
+   ResumenHistoricoWSError        VARCHAR(2000) NOT NULL DEFAULT '',
+   ResumenHistoricoWSRespuesta    TEXT     NOT NULL DEFAULT '',
+   ResumenHistoricoWSRespuestaCon TEXT     NOT NULL DEFAULT '',
+   PRIMARY KEY (EmpresaId, ResumenPendienteFecha, ResumenHisoricoSecuencia)
+);
+
+-- The reasons given for a rejected report, each once.
+CREATE TABLE ResumenPendienteHistoricoMotiv (
+   EmpresaId                BIGINT       NOT NULL,
+   ResumenPendienteFecha    DATE         NOT NULL,
+   ResumenHisoricoSecuencia SMALLINT     NOT NULL,
+   ResumenMotivo            VARCHAR(500) NOT NULL,
+   PRIMARY KEY (EmpresaId, ResumenPendienteFecha, ResumenHisoricoSecuencia, ResumenMotivo)
 );
 
 -- Header (caratula) of a daily summary report.
@@ -97,6 +126,8 @@ CREATE TABLE FECab (
    FETOTMntPagar                NUMERIC(17,2),
    FEEstadoEntreEmpresas        VARCHAR(30),
    FEFacturaEsExterna           SMALLINT,
+   -- 1 once the installations have synchronized the invoice.
+   FEFacturaSincornizadaInstalaci SMALLINT,
    PRIMARY KEY (EmpresaId, FEFechaAlta, FECabId)
 );
 

@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using GeneXus.Application;
 using GeneXus.Data;
 using GeneXus.Data.NTier;
@@ -430,6 +431,302 @@ namespace GeneXus.Programs {
    AV24Ws_efactura_consultasConsultaEnviosReporte ;
    private SdtWS_eFactura_ConsultasACKConsultaEnviosReporte
    AV25WS_Efactura_ConsultasACKConsultaEnviosReporte ;
+}
+
+/// <summary>
+/// Builds the dynamic SQL of the company and history queries and binds parameters only for the
+/// conditions included.
+/// </summary>
+public class prcconsultarresumenesgenerados__default : DataStoreHelperBase, IDataStoreHelper
+{
+   protected Object[] conditional_P004W2( IGxContext context ,
+                                          long AV21ParmEmpresaId ,
+                                          string AV30EjecutarProcesosIndependientes ,
+                                          long A1EmpresaId )
+   {
+      string sWhereString = "";
+      string scmdexec;
+      short[] GXv_int3 = new short[1];
+      Object[] GXv_Object4 = new Object[2];
+      scmdexec = "SELECT [EmpresaId] FROM [Empresa] WITH (NOLOCK)";
+      if ( ( AV21ParmEmpresaId != 0 ) || ( StringUtil.StrCmp(AV30EjecutarProcesosIndependientes, "S") == 0 ) )
+      {
+         sWhereString = sWhereString + " ([EmpresaId] = @AV21ParmEmpresaId)";
+      }
+      else
+      {
+         GXv_int3[0] = 1;
+      }
+      if ( StringUtil.StrCmp("", sWhereString) != 0 )
+      {
+         scmdexec = scmdexec + " WHERE " + sWhereString;
+      }
+      scmdexec = scmdexec + " ORDER BY [EmpresaId]";
+      GXv_Object4[0] = scmdexec;
+      GXv_Object4[1] = GXv_int3;
+      return GXv_Object4 ;
+   }
+
+   /// <summary>
+   /// The company's rows not yet received by the tax authority; the date and sequence filters
+   /// only when given.
+   /// </summary>
+   protected Object[] conditional_P004W3( IGxContext context ,
+                                          DateTime AV23parmResumenPendienteFecha ,
+                                          short AV22parmResumenHisoricoSecuencia ,
+                                          DateTime A212ResumenPendienteFecha ,
+                                          short A215ResumenHisoricoSecuencia ,
+                                          long A1EmpresaId ,
+                                          short A218ResumenHistoricoEnviadoDgi )
+   {
+      string sWhereString = "";
+      string scmdexec;
+      short[] GXv_int5 = new short[3];
+      Object[] GXv_Object6 = new Object[2];
+      scmdexec = "SELECT [EmpresaId], [ResumenHisoricoSecuencia], [ResumenPendienteFecha], [ResumenHistoricoEnviadoDgi], [ResumenHistoricoEstado] FROM [ResumenPendienteHistorico] WITH (UPDLOCK)";
+      scmdexec = scmdexec + " WHERE ([EmpresaId] = @EmpresaId and [ResumenHistoricoEnviadoDgi] = 0)";
+      if ( ! (DateTime.MinValue==AV23parmResumenPendienteFecha) )
+      {
+         sWhereString = sWhereString + " and ([ResumenPendienteFecha] = @AV23parmResumenPendienteFecha)";
+      }
+      else
+      {
+         GXv_int5[1] = 1;
+      }
+      if ( ! (0==AV22parmResumenHisoricoSecuencia) )
+      {
+         sWhereString = sWhereString + " and ([ResumenHisoricoSecuencia] = @AV22parmResumenHisoricoSecuencia)";
+      }
+      else
+      {
+         GXv_int5[2] = 1;
+      }
+      scmdexec = scmdexec + sWhereString;
+      scmdexec = scmdexec + " ORDER BY [EmpresaId], [ResumenPendienteFecha], [ResumenHisoricoSecuencia]";
+      GXv_Object6[0] = scmdexec;
+      GXv_Object6[1] = GXv_int5;
+      return GXv_Object6 ;
+   }
+
+   /// <summary>
+   /// The company's rows not yet received and in state PE or FC; the date and sequence filters
+   /// only when given.
+   /// </summary>
+   protected Object[] conditional_P004W6( IGxContext context ,
+                                          DateTime AV23parmResumenPendienteFecha ,
+                                          short AV22parmResumenHisoricoSecuencia ,
+                                          DateTime A212ResumenPendienteFecha ,
+                                          short A215ResumenHisoricoSecuencia ,
+                                          string A217ResumenHistoricoEstado ,
+                                          long A1EmpresaId ,
+                                          short A218ResumenHistoricoEnviadoDgi )
+   {
+      string sWhereString = "";
+      string scmdexec;
+      short[] GXv_int7 = new short[3];
+      Object[] GXv_Object8 = new Object[2];
+      scmdexec = "SELECT [EmpresaId], [ResumenHistoricoEstado], [ResumenHisoricoSecuencia], [ResumenPendienteFecha], [ResumenHistoricoEnviadoDgi], [ResumenHistoricoWSError], [ResumenHistoricoWSRespuesta], [ResumenHistoricoWSRespuestaCon] FROM [ResumenPendienteHistorico] WITH (UPDLOCK)";
+      scmdexec = scmdexec + " WHERE ([EmpresaId] = @EmpresaId and [ResumenHistoricoEnviadoDgi] = 0) and ([ResumenHistoricoEstado] = 'PE' or [ResumenHistoricoEstado] = 'FC')";
+      if ( ! (DateTime.MinValue==AV23parmResumenPendienteFecha) )
+      {
+         sWhereString = sWhereString + " and ([ResumenPendienteFecha] = @AV23parmResumenPendienteFecha)";
+      }
+      else
+      {
+         GXv_int7[1] = 1;
+      }
+      if ( ! (0==AV22parmResumenHisoricoSecuencia) )
+      {
+         sWhereString = sWhereString + " and ([ResumenHisoricoSecuencia] = @AV22parmResumenHisoricoSecuencia)";
+      }
+      else
+      {
+         GXv_int7[2] = 1;
+      }
+      scmdexec = scmdexec + sWhereString;
+      scmdexec = scmdexec + " ORDER BY [EmpresaId], [ResumenPendienteFecha], [ResumenHisoricoSecuencia]";
+      GXv_Object8[0] = scmdexec;
+      GXv_Object8[1] = GXv_int7;
+      return GXv_Object8 ;
+   }
+
+   public override Object [] getDynamicStatement( int cursor ,
+                                                  IGxContext context ,
+                                                  Object [] dynConstraints )
+   {
+      switch ( cursor )
+      {
+            case 0 :
+            case 3 :
+                  return conditional_P004W2(context, (long)dynConstraints[0] , (string)dynConstraints[1] , (long)dynConstraints[2] );
+            case 1 :
+                  return conditional_P004W3(context, (DateTime)dynConstraints[0] , (short)dynConstraints[1] , (DateTime)dynConstraints[2] , (short)dynConstraints[3] , (long)dynConstraints[4] , (short)dynConstraints[5] );
+            case 4 :
+                  return conditional_P004W6(context, (DateTime)dynConstraints[0] , (short)dynConstraints[1] , (DateTime)dynConstraints[2] , (short)dynConstraints[3] , (string)dynConstraints[4] , (long)dynConstraints[5] , (short)dynConstraints[6] );
+      }
+      return base.getDynamicStatement(cursor, context, dynConstraints);
+   }
+
+   public ICursor[] getCursors( )
+   {
+      cursorDefinitions();
+      return new Cursor[] {
+       new ForEachCursor(def[0])
+      ,new ForEachCursor(def[1])
+      ,new UpdateCursor(def[2])
+      ,new ForEachCursor(def[3])
+      ,new ForEachCursor(def[4])
+      ,new UpdateCursor(def[5])
+    };
+   }
+
+   private static CursorDef[] def;
+   private void cursorDefinitions( )
+   {
+      if ( def == null )
+      {
+         Object[] prmP004W2;
+         prmP004W2 = new Object[] {
+         new Object[] {"@AV21ParmEmpresaId",SqlDbType.Decimal,18,0}
+         };
+         Object[] prmP004W3;
+         prmP004W3 = new Object[] {
+         new Object[] {"@EmpresaId",SqlDbType.Decimal,18,0} ,
+         new Object[] {"@AV23parmResumenPendienteFecha",SqlDbType.DateTime,8,0} ,
+         new Object[] {"@AV22parmResumenHisoricoSecuencia",SqlDbType.SmallInt,4,0}
+         };
+         Object[] prmP004W4;
+         prmP004W4 = new Object[] {
+         new Object[] {"@ResumenHistoricoEstado",SqlDbType.Char,2,0} ,
+         new Object[] {"@EmpresaId",SqlDbType.Decimal,18,0} ,
+         new Object[] {"@ResumenPendienteFecha",SqlDbType.DateTime,8,0} ,
+         new Object[] {"@ResumenHisoricoSecuencia",SqlDbType.SmallInt,4,0}
+         };
+         Object[] prmP004W7;
+         prmP004W7 = new Object[] {
+         new Object[] {"@ResumenHistoricoEstado",SqlDbType.Char,2,0} ,
+         new Object[] {"@ResumenHistoricoEnviadoDgi",SqlDbType.SmallInt,4,0} ,
+         new Object[] {"@ResumenHistoricoWSError",SqlDbType.VarChar,2000,0} ,
+         new Object[] {"@ResumenHistoricoWSRespuesta",SqlDbType.Text,2097152,0} ,
+         new Object[] {"@ResumenHistoricoWSRespuestaCon",SqlDbType.Text,2097152,0} ,
+         new Object[] {"@EmpresaId",SqlDbType.Decimal,18,0} ,
+         new Object[] {"@ResumenPendienteFecha",SqlDbType.DateTime,8,0} ,
+         new Object[] {"@ResumenHisoricoSecuencia",SqlDbType.SmallInt,4,0}
+         };
+         def= new CursorDef[] {
+             new CursorDef("P004W2", "scmdbuf", false, GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK, false, this,prmP004W2, 100,0, true,false )
+            ,new CursorDef("P004W3", "scmdbuf", true, GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK, false, this,prmP004W3, 1,0, true,false )
+            ,new CursorDef("P004W4", "UPDATE [ResumenPendienteHistorico] SET [ResumenHistoricoEstado]=@ResumenHistoricoEstado  WHERE [EmpresaId] = @EmpresaId AND [ResumenPendienteFecha] = @ResumenPendienteFecha AND [ResumenHisoricoSecuencia] = @ResumenHisoricoSecuencia", GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK,prmP004W4)
+            ,new CursorDef("P004W5", "scmdbuf", false, GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK, false, this,prmP004W2, 100,0, true,false )
+            ,new CursorDef("P004W6", "scmdbuf", true, GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK, false, this,prmP004W3, 1,0, true,false )
+            ,new CursorDef("P004W7", "UPDATE [ResumenPendienteHistorico] SET [ResumenHistoricoEstado]=@ResumenHistoricoEstado, [ResumenHistoricoEnviadoDgi]=@ResumenHistoricoEnviadoDgi, [ResumenHistoricoWSError]=@ResumenHistoricoWSError, [ResumenHistoricoWSRespuesta]=@ResumenHistoricoWSRespuesta, [ResumenHistoricoWSRespuestaCon]=@ResumenHistoricoWSRespuestaCon  WHERE [EmpresaId] = @EmpresaId AND [ResumenPendienteFecha] = @ResumenPendienteFecha AND [ResumenHisoricoSecuencia] = @ResumenHisoricoSecuencia", GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK,prmP004W7)
+         };
+      }
+   }
+
+   public void getResults( int cursor ,
+                           IFieldGetter rslt ,
+                           Object[] buf )
+   {
+      switch ( cursor )
+      {
+            case 0 :
+            case 3 :
+               ((long[]) buf[0])[0] = rslt.getLong(1);
+               return;
+            case 1 :
+               ((long[]) buf[0])[0] = rslt.getLong(1);
+               ((short[]) buf[1])[0] = rslt.getShort(2);
+               ((DateTime[]) buf[2])[0] = rslt.getGXDate(3);
+               ((short[]) buf[3])[0] = rslt.getShort(4);
+               ((string[]) buf[4])[0] = rslt.getString(5, 2);
+               ((bool[]) buf[5])[0] = rslt.wasNull(5);
+               return;
+            case 4 :
+               ((long[]) buf[0])[0] = rslt.getLong(1);
+               ((string[]) buf[1])[0] = rslt.getString(2, 2);
+               ((bool[]) buf[2])[0] = rslt.wasNull(2);
+               ((short[]) buf[3])[0] = rslt.getShort(3);
+               ((DateTime[]) buf[4])[0] = rslt.getGXDate(4);
+               ((short[]) buf[5])[0] = rslt.getShort(5);
+               ((string[]) buf[6])[0] = rslt.getVarchar(6);
+               ((string[]) buf[7])[0] = rslt.getLongVarchar(7);
+               ((string[]) buf[8])[0] = rslt.getLongVarchar(8);
+               return;
+      }
+   }
+
+   /// <summary>
+   /// For the dynamic cursors parms holds the omit flags first, then the values.
+   /// </summary>
+   public void setParameters( int cursor ,
+                              IFieldSetter stmt ,
+                              Object[] parms )
+   {
+      short sIdx;
+      switch ( cursor )
+      {
+            case 0 :
+            case 3 :
+               sIdx = 0;
+               if ( (short)parms[0] == 0 )
+               {
+                  sIdx = (short)(sIdx+1);
+                  stmt.SetParameter(sIdx, (long)parms[1]);
+               }
+               return;
+            case 1 :
+            case 4 :
+               sIdx = 0;
+               if ( (short)parms[0] == 0 )
+               {
+                  sIdx = (short)(sIdx+1);
+                  stmt.SetParameter(sIdx, (long)parms[3]);
+               }
+               if ( (short)parms[1] == 0 )
+               {
+                  sIdx = (short)(sIdx+1);
+                  stmt.SetParameter(sIdx, (DateTime)parms[4]);
+               }
+               if ( (short)parms[2] == 0 )
+               {
+                  sIdx = (short)(sIdx+1);
+                  stmt.SetParameter(sIdx, (short)parms[5]);
+               }
+               return;
+            case 2 :
+               if ( (bool)parms[0] )
+               {
+                  stmt.setNull(1 , SqlDbType.Char);
+               }
+               else
+               {
+                  stmt.SetParameter(1, (string)parms[1]);
+               }
+               stmt.SetParameter(2, (long)parms[2]);
+               stmt.SetParameter(3, (DateTime)parms[3]);
+               stmt.SetParameter(4, (short)parms[4]);
+               return;
+            case 5 :
+               if ( (bool)parms[0] )
+               {
+                  stmt.setNull(1 , SqlDbType.Char);
+               }
+               else
+               {
+                  stmt.SetParameter(1, (string)parms[1]);
+               }
+               stmt.SetParameter(2, (short)parms[2]);
+               stmt.SetParameter(3, (string)parms[3]);
+               stmt.SetParameter(4, (string)parms[4]);
+               stmt.SetParameter(5, (string)parms[5]);
+               stmt.SetParameter(6, (long)parms[6]);
+               stmt.SetParameter(7, (DateTime)parms[7]);
+               stmt.SetParameter(8, (short)parms[8]);
+               return;
+      }
+   }
+
 }
 
 }

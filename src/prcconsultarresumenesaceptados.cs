@@ -118,9 +118,7 @@ namespace GeneXus.Programs {
          {
             A1EmpresaId = P004X2_A1EmpresaId[0];
             new prcdebugfile(context ).execute(  AV36Pgmname, "Ingreso Empresa") ;
-            // This shows AV12empresaId, which is only set further down, so it holds the previous
-            // row's value or zero, not the current company.
-            GX_msglist.addItem( "&empresaID PRC:"+AV12empresaId);
+            GX_msglist.addItem( "&empresaID PRC:"+A1EmpresaId);
             pr_default.dynParam(1, new Object[]{ new Object[]{
                                                  AV23parmResumenPendienteFecha ,
                                                  AV22parmResumenHisoricoSecuencia ,
@@ -168,9 +166,12 @@ namespace GeneXus.Programs {
                // previous row cannot affect this row's status.
                AV25WS_Efactura_ConsultasACKConsultaEnviosReporte = new SdtWS_eFactura_ConsultasACKConsultaEnviosReporte(context);
                // When the call itself fails, the update below still runs. The state and raw
-               // response keep the values read from the row, the error column is written empty,
-               // and AV20errormsg is not stored.
-               if ( ! AV19error )
+               // response keep the values read from the row, and the error text is stored.
+               if ( AV19error )
+               {
+                  A230ResumenHistoricoWSError = AV20errormsg;
+               }
+               else
                {
                   try
                   {

@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Web;
 using System.Xml.Serialization;
 using System.Threading;
@@ -194,8 +195,9 @@ namespace GeneXus.Programs {
             {
                try
                {
-                  // If parsing throws, the message is built but the error flag stays false. The
-                  // state checks below then read the new, empty acknowledgement object.
+                  // If parsing throws, the message is stored as the row's error but the error flag
+                  // stays false. The state checks below then read the new, empty acknowledgement
+                  // object.
                   AV15ACKRepDiario.FromXml(AV17WS_eFacturaDataResult.gxTpr_Xmldata, "");
                   A230ResumenHistoricoWSError = "";
                }
@@ -203,6 +205,7 @@ namespace GeneXus.Programs {
                {
                   AV23errormsg = e.ToString();
                   AV23errormsg = "Respuesta no valida : " + AV17WS_eFacturaDataResult.gxTpr_Xmldata + GeneXus.Utils.StringUtil.NewLine( ) + " Descripción : " + AV23errormsg + " para la entrada : " + AV14WS_eFacturaData.gxTpr_Xmldata;
+                  A230ResumenHistoricoWSError = AV23errormsg;
                }
                AV16EmpresaRUC = AV15ACKRepDiario.gxTpr_Caratula.gxTpr_Rucemisor;
                // Only "AR" and "BR" change the state and set the sent flag to 1. Any other state
@@ -422,6 +425,214 @@ namespace GeneXus.Programs {
       private SdtACKRepDiario AV15ACKRepDiario ;
       private SdtWS_eFacturaData AV14WS_eFacturaData ;
       private SdtWS_eFacturaData AV17WS_eFacturaDataResult ;
+   }
+
+   /// <summary>
+   /// Builds the dynamic SQL of the rows to send and binds parameters only for the conditions
+   /// included.
+   /// </summary>
+   public class prcenviarresumenesgenerados__default : DataStoreHelperBase, IDataStoreHelper
+   {
+      /// <summary>
+      /// Rows not yet received by the tax authority and in state PE. The company filters when
+      /// given or when independent processing is "S"; the date and sequence when given.
+      /// </summary>
+      protected Object[] conditional_P001K2( IGxContext context ,
+                                             long AV24ParmEmpresaId ,
+                                             String AV36EjecutarProcesosIndependientes ,
+                                             DateTime AV26parmResumenPendienteFecha ,
+                                             short AV25parmResumenHisoricoSecuencia ,
+                                             long A1EmpresaId ,
+                                             DateTime A212ResumenPendienteFecha ,
+                                             short A215ResumenHisoricoSecuencia ,
+                                             String A217ResumenHistoricoEstado ,
+                                             short A218ResumenHistoricoEnviadoDgi )
+      {
+         String sWhereString = "";
+         String scmdexec;
+         short[] GXv_int3 = new short[3];
+         Object[] GXv_Object4 = new Object[2];
+         scmdexec = "SELECT [ResumenHistoricoEstado], [ResumenHisoricoSecuencia], [ResumenPendienteFecha], [EmpresaId], [ResumenHistoricoEnviadoDgi], [ResumenHistoricoWSError], [ResumenHistoricoXML], [ResumenHistoricoWSRespuesta] FROM [ResumenPendienteHistorico] WITH (UPDLOCK)";
+         scmdexec = scmdexec + " WHERE ([ResumenHistoricoEnviadoDgi] = 0 and [ResumenHistoricoEstado] = 'PE')";
+         if ( ( AV24ParmEmpresaId != 0 ) || ( StringUtil.StrCmp(AV36EjecutarProcesosIndependientes, "S") == 0 ) )
+         {
+            sWhereString = sWhereString + " and ([EmpresaId] = @AV24ParmEmpresaId)";
+         }
+         else
+         {
+            GXv_int3[0] = 1;
+         }
+         if ( ! (DateTime.MinValue==AV26parmResumenPendienteFecha) )
+         {
+            sWhereString = sWhereString + " and ([ResumenPendienteFecha] = @AV26parmResumenPendienteFecha)";
+         }
+         else
+         {
+            GXv_int3[1] = 1;
+         }
+         if ( ! (0==AV25parmResumenHisoricoSecuencia) )
+         {
+            sWhereString = sWhereString + " and ([ResumenHisoricoSecuencia] = @AV25parmResumenHisoricoSecuencia)";
+         }
+         else
+         {
+            GXv_int3[2] = 1;
+         }
+         scmdexec = scmdexec + sWhereString;
+         scmdexec = scmdexec + " ORDER BY [EmpresaId], [ResumenPendienteFecha], [ResumenHisoricoSecuencia]";
+         GXv_Object4[0] = scmdexec;
+         GXv_Object4[1] = GXv_int3;
+         return GXv_Object4 ;
+      }
+
+      public override Object [] getDynamicStatement( int cursor ,
+                                                     IGxContext context ,
+                                                     Object [] dynConstraints )
+      {
+         switch ( cursor )
+         {
+               case 0 :
+                     return conditional_P001K2(context, (long)dynConstraints[0] , (String)dynConstraints[1] , (DateTime)dynConstraints[2] , (short)dynConstraints[3] , (long)dynConstraints[4] , (DateTime)dynConstraints[5] , (short)dynConstraints[6] , (String)dynConstraints[7] , (short)dynConstraints[8] );
+         }
+         return base.getDynamicStatement(cursor, context, dynConstraints);
+      }
+
+      public ICursor[] getCursors( )
+      {
+         cursorDefinitions();
+         return new Cursor[] {
+          new ForEachCursor(def[0])
+         ,new UpdateCursor(def[1])
+         ,new ForEachCursor(def[2])
+         ,new UpdateCursor(def[3])
+       };
+      }
+
+      private static CursorDef[] def;
+      private void cursorDefinitions( )
+      {
+         if ( def == null )
+         {
+            Object[] prmP001K2;
+            prmP001K2 = new Object[] {
+            new Object[] {"@AV24ParmEmpresaId",SqlDbType.Decimal,18,0} ,
+            new Object[] {"@AV26parmResumenPendienteFecha",SqlDbType.DateTime,8,0} ,
+            new Object[] {"@AV25parmResumenHisoricoSecuencia",SqlDbType.SmallInt,4,0}
+            };
+            Object[] prmP001K3;
+            prmP001K3 = new Object[] {
+            new Object[] {"@ResumenHistoricoEstado",SqlDbType.Char,2,0} ,
+            new Object[] {"@ResumenHistoricoEnviadoDgi",SqlDbType.SmallInt,4,0} ,
+            new Object[] {"@ResumenHistoricoWSError",SqlDbType.VarChar,2000,0} ,
+            new Object[] {"@ResumenHistoricoWSRespuesta",SqlDbType.Text,2097152,0} ,
+            new Object[] {"@EmpresaId",SqlDbType.Decimal,18,0} ,
+            new Object[] {"@ResumenPendienteFecha",SqlDbType.DateTime,8,0} ,
+            new Object[] {"@ResumenHisoricoSecuencia",SqlDbType.SmallInt,4,0}
+            };
+            Object[] prmP001K4;
+            prmP001K4 = new Object[] {
+            new Object[] {"@AV12empresaId",SqlDbType.Decimal,18,0} ,
+            new Object[] {"@AV8ResumenPendienteFecha",SqlDbType.DateTime,8,0} ,
+            new Object[] {"@AV9ResumenHisoricoSecuencia",SqlDbType.SmallInt,4,0} ,
+            new Object[] {"@AV13ACKMotivosRechazoCF__Glosa",SqlDbType.VarChar,500,0}
+            };
+            Object[] prmP001K5;
+            prmP001K5 = new Object[] {
+            new Object[] {"@EmpresaId",SqlDbType.Decimal,18,0} ,
+            new Object[] {"@ResumenPendienteFecha",SqlDbType.DateTime,8,0} ,
+            new Object[] {"@ResumenHisoricoSecuencia",SqlDbType.SmallInt,4,0} ,
+            new Object[] {"@ResumenMotivo",SqlDbType.VarChar,500,0}
+            };
+            def= new CursorDef[] {
+                new CursorDef("P001K2", "scmdbuf", true, GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK, false, this,prmP001K2, 1,0, true,false )
+               ,new CursorDef("P001K3", "UPDATE [ResumenPendienteHistorico] SET [ResumenHistoricoEstado]=@ResumenHistoricoEstado, [ResumenHistoricoEnviadoDgi]=@ResumenHistoricoEnviadoDgi, [ResumenHistoricoWSError]=@ResumenHistoricoWSError, [ResumenHistoricoWSRespuesta]=@ResumenHistoricoWSRespuesta  WHERE [EmpresaId] = @EmpresaId AND [ResumenPendienteFecha] = @ResumenPendienteFecha AND [ResumenHisoricoSecuencia] = @ResumenHisoricoSecuencia", GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK,prmP001K3)
+               ,new CursorDef("P001K4", "SELECT [ResumenMotivo], [ResumenHisoricoSecuencia], [ResumenPendienteFecha], [EmpresaId] FROM [ResumenPendienteHistoricoMotiv] WITH (NOLOCK) WHERE [EmpresaId] = @AV12empresaId and [ResumenPendienteFecha] = @AV8ResumenPendienteFecha and [ResumenHisoricoSecuencia] = @AV9ResumenHisoricoSecuencia and [ResumenMotivo] = @AV13ACKMotivosRechazoCF__Glosa ORDER BY [EmpresaId], [ResumenPendienteFecha], [ResumenHisoricoSecuencia], [ResumenMotivo] ",false, GxErrorMask.GX_NOMASK | GxErrorMask.GX_MASKLOOPLOCK, false, this,prmP001K4, 1,0, false,false )
+               ,new CursorDef("P001K5", "INSERT INTO [ResumenPendienteHistoricoMotiv]([EmpresaId], [ResumenPendienteFecha], [ResumenHisoricoSecuencia], [ResumenMotivo]) VALUES(@EmpresaId, @ResumenPendienteFecha, @ResumenHisoricoSecuencia, @ResumenMotivo)", GxErrorMask.GX_NOMASK,prmP001K5)
+            };
+         }
+      }
+
+      public void getResults( int cursor ,
+                              IFieldGetter rslt ,
+                              Object[] buf )
+      {
+         switch ( cursor )
+         {
+               case 0 :
+                  ((String[]) buf[0])[0] = rslt.getString(1, 2);
+                  ((bool[]) buf[1])[0] = rslt.wasNull(1);
+                  ((short[]) buf[2])[0] = rslt.getShort(2);
+                  ((DateTime[]) buf[3])[0] = rslt.getGXDate(3);
+                  ((long[]) buf[4])[0] = rslt.getLong(4);
+                  ((short[]) buf[5])[0] = rslt.getShort(5);
+                  ((String[]) buf[6])[0] = rslt.getVarchar(6);
+                  ((String[]) buf[7])[0] = rslt.getLongVarchar(7);
+                  ((String[]) buf[8])[0] = rslt.getLongVarchar(8);
+                  return;
+               case 2 :
+                  ((String[]) buf[0])[0] = rslt.getVarchar(1);
+                  ((short[]) buf[1])[0] = rslt.getShort(2);
+                  ((DateTime[]) buf[2])[0] = rslt.getGXDate(3);
+                  ((long[]) buf[3])[0] = rslt.getLong(4);
+                  return;
+         }
+      }
+
+      /// <summary>
+      /// For cursor 0, parms holds the omit flags of company, date and sequence, then their
+      /// values.
+      /// </summary>
+      public void setParameters( int cursor ,
+                                 IFieldSetter stmt ,
+                                 Object[] parms )
+      {
+         short sIdx;
+         switch ( cursor )
+         {
+               case 0 :
+                  sIdx = 0;
+                  if ( (short)parms[0] == 0 )
+                  {
+                     sIdx = (short)(sIdx+1);
+                     stmt.SetParameter(sIdx, (long)parms[3]);
+                  }
+                  if ( (short)parms[1] == 0 )
+                  {
+                     sIdx = (short)(sIdx+1);
+                     stmt.SetParameter(sIdx, (DateTime)parms[4]);
+                  }
+                  if ( (short)parms[2] == 0 )
+                  {
+                     sIdx = (short)(sIdx+1);
+                     stmt.SetParameter(sIdx, (short)parms[5]);
+                  }
+                  return;
+               case 1 :
+                  if ( (bool)parms[0] )
+                  {
+                     stmt.setNull(1 , SqlDbType.Char);
+                  }
+                  else
+                  {
+                     stmt.SetParameter(1, (String)parms[1]);
+                  }
+                  stmt.SetParameter(2, (short)parms[2]);
+                  stmt.SetParameter(3, (String)parms[3]);
+                  stmt.SetParameter(4, (String)parms[4]);
+                  stmt.SetParameter(5, (long)parms[5]);
+                  stmt.SetParameter(6, (DateTime)parms[6]);
+                  stmt.SetParameter(7, (short)parms[7]);
+                  return;
+               case 2 :
+               case 3 :
+                  stmt.SetParameter(1, (long)parms[0]);
+                  stmt.SetParameter(2, (DateTime)parms[1]);
+                  stmt.SetParameter(3, (short)parms[2]);
+                  stmt.SetParameter(4, (String)parms[3]);
+                  return;
+         }
+      }
+
    }
 
 }

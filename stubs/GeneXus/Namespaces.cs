@@ -8,7 +8,6 @@ namespace GeneXus.Data.ADO { }
 namespace GeneXus.Data.NTier.ADO { }
 namespace GeneXus.Db { }
 namespace GeneXus.Encryption { }
-namespace GeneXus.Http.Client { }
 namespace GeneXus.Http.Server { }
 namespace GeneXus.Metadata { }
 namespace GeneXus.Printer { }
