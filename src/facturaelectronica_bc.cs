@@ -33,6 +33,15 @@ namespace GeneXus.Programs
 				// The flag is cleared before the status check so a result left over from an
 				// earlier scan can never make an empty lookup look like a hit.
 				RcdFound73 = 0;
+				ScanKeyLoad0173( ) ;
+		}
+
+		/// <summary>
+		/// Loads the row the scan stands on into the working fields, with RcdFound73 set to 1; at the
+		/// end of the scan nothing is loaded.
+		/// </summary>
+		protected void ScanKeyLoad0173( )
+		{
 				// Status 101 is the end-of-data code, meaning no row matched. In that case nothing
 				// below runs, RcdFound73 stays 0, and every working field keeps the value it had
 				// before the call.
@@ -95,7 +104,7 @@ namespace GeneXus.Programs
 					n315FEQRImageName = BC000141_n315FEQRImageName[0];
 					// This value is copied from the field loaded just above, so it must stay after
 					// that line. If it moved earlier it would pick up the previous record's value.
-					A314FEQRImage_Filetype = A315FEQRImageName;
+					A314FEQRImage_Filename = A315FEQRImageName;
 					A422FEPDFType = BC000141_A422FEPDFType[0];
 					n422FEPDFType = BC000141_n422FEPDFType[0];
 					// Same ordering rule: the PDF file type is taken from the PDF type column read
@@ -105,7 +114,7 @@ namespace GeneXus.Programs
 					n316FEQRImageType = BC000141_n316FEQRImageType[0];
 					// This field is taken from the QR type column just read, so it must stay after
 					// that read.
-					A314FEQRImage_Filename = A316FEQRImageType;
+					A314FEQRImage_Filetype = A316FEQRImageType;
 					A421FEPDFName = BC000141_A421FEPDFName[0];
 					n421FEPDFName = BC000141_n421FEPDFName[0];
 					// The PDF file name is taken from the name column read on the line above, so

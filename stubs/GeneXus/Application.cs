@@ -18,6 +18,15 @@ namespace GeneXus.Application
       string GetMessage( string id, string language );
    }
 
+   /// <summary>
+   /// A business component as its structured data type (SDT) drives it.
+   /// </summary>
+   public interface IGxSilentTrn
+   {
+      void LoadKey( Object[] key );
+      bool Errors( );
+   }
+
    public class GxContext : IGxContext
    {
       internal readonly Dictionary<string, GxDataStore> dataStores = new Dictionary<string, GxDataStore>(StringComparer.OrdinalIgnoreCase);
@@ -67,12 +76,18 @@ namespace GeneXus.Application
       {
       }
 
+      static readonly Dictionary<string, string> messages = new Dictionary<string, string> {
+         { "GXM_keynfound", "No existe un registro con esa clave" },
+         { "GXM_noupdate", "No se pudo grabar el registro" }
+      };
+
       /// <summary>
-      /// There are no message files: the message id is its own text.
+      /// The text of a runtime message; an unknown id is its own text.
       /// </summary>
       public string GetMessage( string id, string language )
       {
-         return id;
+         string text;
+         return messages.TryGetValue(id, out text) ? text : id;
       }
    }
 }

@@ -142,8 +142,11 @@ namespace GeneXus.Data.NTier
 
    public class ParDef
    {
+      internal readonly GXType type;
+
       public ParDef( string name, GXType type, int length, int decimals )
       {
+         this.type = type;
       }
    }
 
@@ -410,7 +413,8 @@ namespace GeneXus.Data.NTier
          {
             for ( int i = 0 ; i < parms.Length ; i++ )
             {
-               setter.SetParameter(i+1, parms[i]);
+               // A date-time keeps its time even at midnight.
+               setter.SetParameter(i+1, ((ParDef)c.def.parameters[i]).type == GXType.DateTime ? ((DateTime)parms[i]).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) : parms[i]);
             }
          }
          else if ( c.def.parameters.Length > 0 )

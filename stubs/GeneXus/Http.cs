@@ -1,9 +1,22 @@
-// Stand-in for the GeneXus .NET runtime: the HTTP client.
+// Stand-in for the GeneXus .NET runtime: the base of business components, and the HTTP client.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Text;
+using GeneXus.Application;
+using GeneXus.Utils;
+
+namespace GeneXus.Http
+{
+   public abstract class GXHttpHandler
+   {
+      protected IGxContext context;
+      protected msglist GX_msglist = new msglist();
+
+      public abstract void initialize( );
+   }
+}
 
 namespace GeneXus.Http.Client
 {
