@@ -71,6 +71,12 @@ public class ResumenTests : IDisposable
       Assert.Equal(new[] { "RUCEmisor no tiene 12 dígitos", "SecEnvio no es un número" }, db.Query("SELECT ResumenMotivo FROM ResumenPendienteHistoricoMotiv WHERE EmpresaId = 1 AND ResumenHisoricoSecuencia = 2 ORDER BY ResumenMotivo"));
       Assert.Contains("<Estado>AR</Estado>", db.Query("SELECT ResumenHistoricoWSRespuesta FROM ResumenPendienteHistorico WHERE EmpresaId = 1 AND ResumenHisoricoSecuencia = 1")[0]);
 
+      // Independent processing filters by the company given, even 0.
+      db.Execute("UPDATE Parametros SET ParametroValor = 'S' WHERE ParametroId = 'EJEC_PROC_INDEPENDIENTES'");
+      new prcenviarresumenesgenerados().execute(0, DateTime.MinValue, 0);
+      Assert.Equal("2|1||0", States()[2]);
+
+      db.Execute("UPDATE Parametros SET ParametroValor = 'N' WHERE ParametroId = 'EJEC_PROC_INDEPENDIENTES'");
       new prcenviarresumenesgenerados().execute(0, DateTime.MinValue, 0);
       Assert.Equal(new[] { "1|1|AR|1", "1|2|BR|1", "2|1|AR|1" }, States());
       Assert.Equal(2, db.Query("SELECT ResumenMotivo FROM ResumenPendienteHistoricoMotiv").Length);
@@ -128,8 +134,10 @@ public class ResumenTests : IDisposable
    {
       Create(url, Row(1, 1, Report("210000000012", "1", 5, 3, 2)) + Row(1, 2, Report("210000000012", "2", 9, 1)));
       new prcenviarresumenesgenerados().execute(1, DateTime.MinValue, 0);
-      new prcconsultarresumenesaceptados().execute(0, new DateTime(2026, 12, 1), 0);
+      new prcconsultarresumenesaceptados().execute(0, new DateTime(2026, 12, 1), 1);
+      Assert.Equal(new[] { "1|1|DR|1", "1|2|AR|1" }, States());
 
+      new prcconsultarresumenesaceptados().execute(0, new DateTime(2026, 12, 1), 0);
       Assert.Equal(new[] { "1|1|DR|1", "1|2|FR|1" }, States());
    }
 

@@ -33,8 +33,8 @@ namespace GeneXus.Data
    /// </summary>
    public class GxDataStore : IGxDataStore
    {
-      internal readonly string datasource;
-      internal readonly string schema;
+      readonly string datasource;
+      readonly string schema;
       readonly SmartCacheProvider cache = new SmartCacheProvider();
       SqliteConnection connection;
       SqliteTransaction transaction;
