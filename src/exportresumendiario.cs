@@ -262,7 +262,8 @@ namespace GeneXus.Programs {
                   A131RepCantDocsUtil = P005E4_A131RepCantDocsUtil[0];
                   // Maps the receipt type code to the label written in the Tipo CFE column. Each
                   // code in the 200s gets the label of its counterpart in the 100s, with "(cont)"
-                  // appended.
+                  // appended. A code not listed gets an empty label.
+                  AV18TipoCFE = "";
                   if ( A114RepTpoCmp == 101 )
                   {
                      AV18TipoCFE = "Ticket";

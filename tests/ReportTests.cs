@@ -19,7 +19,7 @@ public class ReportTests
          INSERT INTO RepRESUMENCAB VALUES (1,210000000012,'2026-12-01',1,7,5,'2026-12-01'), (1,210000000012,'2026-12-02',1,7,2,'2026-12-02'),
             (1,210000000012,'2027-01-05',1,7,1,'2027-01-05'), (2,210000000034,'2026-12-01',1,8,1,'2026-12-01');
          INSERT INTO RepRESUMENDET (EmpresaId,RepRUCEmisor,RepFechaResumen,RepSecEnvio,RepTpoCmp,RepCantDocsUtil,RepFecha,RepCodSuc,RepIVATasaMin,RepIVATasaBas,RepTotMntTotal,RepIndPagCta3ros) VALUES
-            (1,210000000012,'2026-12-01',1,101,3,'2026-12-01',2,10,22,1000.25,1), (1,210000000012,'2026-12-01',1,111,2,'2026-12-01',2,10,22,500,0),
+            (1,210000000012,'2026-12-01',1,101,3,'2026-12-01',2,10,22,1000.25,1), (1,210000000012,'2026-12-01',1,111,2,'2026-12-01',2,10,22,500,0), (1,210000000012,'2026-12-01',1,151,1,'2026-12-01',2,10,22,40,0),
             (1,210000000012,'2026-12-02',1,212,2,'2026-12-02',2,10,22,-50,0), (1,210000000012,'2027-01-05',1,101,1,'2027-01-05',2,10,22,9,0),
             (2,210000000034,'2026-12-01',1,101,1,'2026-12-01',2,10,22,7,0);");
       long empresa = 1;
@@ -39,8 +39,10 @@ public class ReportTests
       Assert.Equal(22d, ws.Cells[3, 20].Value);
       Assert.Equal(1000.25d, ws.Cells[3, 21].Value);
       Assert.Equal("Factura", ws.Cells[4, 6].Text);
-      Assert.Equal("NC Factura (cont)", ws.Cells[5, 6].Text);
-      Assert.Null(ws.Cells[6, 1].Value);
+      // A type without a label of its own does not take the previous row's.
+      Assert.Equal("", ws.Cells[5, 6].Text);
+      Assert.Equal("NC Factura (cont)", ws.Cells[6, 6].Text);
+      Assert.Null(ws.Cells[7, 1].Value);
    }
 
    [Fact]
