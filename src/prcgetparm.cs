@@ -45,10 +45,6 @@ namespace GeneXus.Programs {
       public void cleanup( )
       {
          CloseOpenCursors();
-         if ( IsMain )
-         {
-            context.CloseConnections();
-         }
          exitApplication();
       }
 
@@ -58,7 +54,6 @@ namespace GeneXus.Programs {
 
       public override void initialize( )
       {
-         scmdbuf = "";
          P00PA2_A701ParametroValor = new string[] {""} ;
          A701ParametroValor = "";
          pr_default = new DataStoreProvider(context, new prcgetparm__default(),
@@ -73,7 +68,6 @@ namespace GeneXus.Programs {
 
       private string AV8ParametroId ;
       private string AV9ParametroValor ;
-      private string scmdbuf ;
       private string A701ParametroValor ;
       private IGxDataStore dsDefault ;
       private IDataStoreProvider pr_default ;

@@ -105,15 +105,12 @@ namespace GeneXus.Utils
    }
 
    /// <summary>
-   /// Keeps the messages and prints each on standard output.
+   /// Prints each message on standard output.
    /// </summary>
    public class msglist
    {
-      readonly List<string> items = new List<string>();
-
       public void addItem( string message )
       {
-         items.Add(message);
          Console.WriteLine(message);
       }
    }
